@@ -1,0 +1,15 @@
+using UnityEngine;
+public class SoloRotar : MonoBehaviour
+{
+    public float x;
+	public float y;
+	public float z;
+ 	void OnEnable(){
+		// Faces the boss once on enable; Update then spins it at x, y, z degrees per second.
+		transform.LookAt(GestorCosas.miBoss);
+	}
+	void Update()
+    {
+        transform.Rotate(x *Time.deltaTime, y*Time.deltaTime, z*Time.deltaTime);        
+    }
+}
