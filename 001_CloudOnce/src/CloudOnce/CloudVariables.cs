@@ -487,7 +487,7 @@ namespace CloudOnce
                 s_shieldN23.Value = value;
             }
         }
-        private static readonly CloudPrefs.CloudInt s_nivel3 = new CloudPrefs.CloudInt(key: "nivel3", persistenceType: Internal.PersistenceType.Highest, defaultValue: 0);
+        private static readonly CloudPrefs.CloudInt s_nivel3 = new CloudPrefs.CloudInt(key: "nivel3", persistenceType: Internal.PersistenceType.Highest, defaultValue: 1);
         public static int nivel3
         {
             get
@@ -550,7 +550,7 @@ namespace CloudOnce
                 s_navename2.Value = value;
             }
         }
-        private static readonly CloudPrefs.CloudString s_navename3 = new CloudPrefs.CloudString(key: "navename3", persistenceType: Internal.PersistenceType.Latest, defaultValue: "0");
+        private static readonly CloudPrefs.CloudString s_navename3 = new CloudPrefs.CloudString(key: "navename3", persistenceType: Internal.PersistenceType.Latest, defaultValue: "Empty");
         public static string navename3
         {
             get
