@@ -153,8 +153,9 @@ namespace UnityEngine
         }
         public Vector3 forward => rotation * Vector3.forward;
 
-        /// <summary>A direct child by name.</summary>
-        public Transform Find(string childName) => children.FirstOrDefault(c => c.gameObject.name == childName);
+        /// <summary>A child by name, or a path of names such as "a/b".</summary>
+        public Transform Find(string path) => path.Split('/').Aggregate(this,
+            (t, childName) => t?.children.FirstOrDefault(c => c.gameObject.name == childName));
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
         public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
         public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
