@@ -9,44 +9,39 @@ using UnityEngine;
 
 namespace CloudOnce.CloudPrefs
 {
-    public class CloudInt
+    /// <summary>A value kept under one key, read as its default until one is written.</summary>
+    public abstract class CloudPref<T>
     {
         readonly string key;
         readonly PersistenceType persistenceType;
-        readonly int defaultValue;
+        readonly T defaultValue;
 
-        public CloudInt(string key, PersistenceType persistenceType, int defaultValue)
+        protected CloudPref(string key, PersistenceType persistenceType, T defaultValue)
         {
             this.key = key;
             this.persistenceType = persistenceType;
             this.defaultValue = defaultValue;
         }
 
-        public int Value
+        protected abstract T Parse(string text);
+
+        public T Value
         {
-            get { var r = LocalStore.Read(key); return r == null ? defaultValue : int.Parse(r.value); }
+            get { var r = LocalStore.Read(key); return r == null ? defaultValue : Parse(r.value); }
             set { LocalStore.Write(key, new CloudRecord(value.ToString(), persistenceType)); }
         }
     }
 
-    public class CloudString
+    public class CloudInt : CloudPref<int>
     {
-        readonly string key;
-        readonly PersistenceType persistenceType;
-        readonly string defaultValue;
+        public CloudInt(string key, PersistenceType persistenceType, int defaultValue) : base(key, persistenceType, defaultValue) { }
+        protected override int Parse(string text) => int.Parse(text);
+    }
 
-        public CloudString(string key, PersistenceType persistenceType, string defaultValue)
-        {
-            this.key = key;
-            this.persistenceType = persistenceType;
-            this.defaultValue = defaultValue;
-        }
-
-        public string Value
-        {
-            get { var r = LocalStore.Read(key); return r == null ? defaultValue : r.value; }
-            set { LocalStore.Write(key, new CloudRecord(value, persistenceType)); }
-        }
+    public class CloudString : CloudPref<string>
+    {
+        public CloudString(string key, PersistenceType persistenceType, string defaultValue) : base(key, persistenceType, defaultValue) { }
+        protected override string Parse(string text) => text;
     }
 
     /// <summary>One stored value, as kept on the device and in the cloud store.</summary>
