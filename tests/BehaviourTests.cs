@@ -71,6 +71,8 @@ public class BehaviourTests : Play
         Assert.Equal(held, shot.transform.position);
         Run("Gestor.Estadeando Jugando", "wait 0.2");
         Assert.NotEqual(held, shot.transform.position);
+        shot.SendMessage("OnBecameInvisible");
+        Assert.False(shot.activeSelf);
     }
 
     [Fact]

@@ -31,12 +31,17 @@ public class LevelTests : Play
         Run("wait 3");
         Assert.Equal(3, Active("Enemy(Clone)"));
         Assert.Contains("Roy/Say: Something big", Run("show"));
+        Vector3 camera = Find("SuperCam").transform.position;
         Run("hit Enemy(Clone) Bala", "hit Enemy(Clone) Bala");
         Assert.Equal(0, Active("Reward(Clone)"));
         Vector3 last = Find("Enemy(Clone)").transform.position;
         Run("hit Enemy(Clone) Bala");
         Assert.Equal(1, Active("Reward(Clone)"));
         Assert.True(Vector3.Distance(last, Find("Reward(Clone)").transform.position) < 0.5f);
+        Run("wait 0.1");
+        Assert.NotEqual(camera, Find("SuperCam").transform.position);
+        Run("wait 0.5");
+        Assert.Equal(camera, Find("SuperCam").transform.position);
 
         Run("Level.Siguiente", "wait 0.1");
         Assert.Contains("BossLife: 5/5", Run("show"));

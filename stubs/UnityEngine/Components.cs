@@ -22,10 +22,7 @@ namespace UnityEngine
         public Bounds bounds;
     }
     public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite;
-    }
+    public class SpriteRenderer : Renderer { }
 
     public class Sprite : Object { }
 
@@ -78,8 +75,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
     }
 

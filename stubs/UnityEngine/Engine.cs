@@ -50,7 +50,7 @@ namespace UnityEngine
             foreach (var i in invokes.ToList())
             {
                 if (i.next > Time.time || !invokes.Contains(i)) continue;
-                if (i.rate > 0) i.next += i.rate; else invokes.Remove(i);
+                i.next += i.rate;
                 Call(i.owner, i.method);
             }
             foreach (var g in objects.ToList())
