@@ -8,12 +8,6 @@ public class BehaviourTests : Play
 {
     static GameObject Spawn(string prefab, Vector3 at) => PoolManager.Spawn(prefab, at, Quaternion.identity).gameObject;
 
-    static void InMenu(int ship = 0)
-    {
-        Launch();
-        NewGame(1, ship);
-    }
-
     [Fact]
     public void TheBackgroundLaysTilesOneLengthApartScrollsAndChangesMap()
     {

@@ -9,8 +9,7 @@ public class LevelTests : Play
 {
     static void StartLevel1()
     {
-        Launch();
-        NewGame(1, 0);
+        InMenu();
         Run("Gestor.LoadSimple");
     }
 
@@ -64,8 +63,7 @@ public class LevelTests : Play
     public void AnUnknownLevelOrPrefabIsReportedAndStopsTheScript()
     {
         File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Level97.txt"), "spawn Nadie 0 1 1 1\ndice xitara L1Intro\n");
-        Launch();
-        NewGame(1, 0);
+        InMenu();
         Game.current.nivel.level = 42;
         Run("Gestor.LoadSimple");
         Assert.Contains("No tenemos datos", log.ToString());
@@ -99,8 +97,7 @@ public class LevelTests : Play
     [Fact]
     public void RewardedVideosStartACoinOrWeaponGameWhenFinishedAndANormalOneOtherwise()
     {
-        Launch();
-        NewGame(1, 0);
+        InMenu();
         Advertisement.Outcome = ShowResult.Skipped;
         Run("Gestor.RewardCoin");
         Assert.Equal(0, Game.current.dinero.level);

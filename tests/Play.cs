@@ -39,6 +39,13 @@ public abstract class Play
 
     protected static int Active(string name) => Engine.Objects.Count(g => g.name == name && g.activeInHierarchy);
 
+    /// <summary>Launches and starts a new game in slot 1 with that ship: the main menu shows.</summary>
+    protected static void InMenu(int ship = 0)
+    {
+        Launch();
+        NewGame(1, ship);
+    }
+
     /// <summary>A new game in that slot with that ship, from the slot menu.</summary>
     protected static void NewGame(int slot, int ship) =>
         Run("wait 1.1", "Gestor.GraboSlot " + slot, "PanelNaves.Elige " + ship, "wait 0.1");

@@ -5,13 +5,6 @@ using Xunit;
 
 public class ShopTests : Play
 {
-    /// <summary>The main menu of a new game in slot 1 with that ship, after one frame.</summary>
-    static void OpenShop(int ship)
-    {
-        Launch();
-        NewGame(1, ship);
-    }
-
     static string Text(string name) => Find("Shop").transform.Find(name).GetComponent<Text>().text;
 
     [Fact]
@@ -29,7 +22,7 @@ public class ShopTests : Play
     [Fact]
     public void CheckNameShowsTheWeaponOrWhyItCannotBeUpgraded()
     {
-        OpenShop(0);
+        InMenu(0);
         Run("Shop.CheckName DobleShoot");
         Assert.Equal("Double shot", Text("Nombre"));
         Assert.Equal("0", Text("NivelTx"));
@@ -59,7 +52,7 @@ public class ShopTests : Play
     [Fact]
     public void UpLevelChargesTheShownPriceAndSavesOrOpensTheRealMoneyMenu()
     {
-        OpenShop(1);
+        InMenu(1);
         Run("Shop.CheckName DiagonalShoot", "Shop.UpLevel");
         Assert.NotNull(Find("CompraReal"));
         Assert.Equal(0, Game.current.diagonalShoot.level);
