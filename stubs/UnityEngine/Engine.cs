@@ -75,18 +75,11 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Live() =>
             objects.ToList().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
 
-        internal static List<GameObject> ActiveTree(GameObject root)
-        {
-            var list = new List<GameObject>();
-            void Walk(GameObject g)
-            {
-                if (!g.activeInHierarchy) return;
-                list.Add(g);
-                foreach (Transform c in g.transform) Walk(c.gameObject);
-            }
-            Walk(root);
-            return list;
-        }
+        /// <summary>The object and all its descendants, parents first.</summary>
+        static IEnumerable<GameObject> Tree(GameObject root) =>
+            new[] { root }.Concat(root.transform.children.ToList().SelectMany(c => Tree(c.gameObject)));
+
+        internal static List<GameObject> ActiveTree(GameObject root) => Tree(root).Where(g => g.activeInHierarchy).ToList();
 
         internal static void Activate(GameObject root)
         {
@@ -277,20 +270,15 @@ namespace UnityEngine
         internal static void DestroyNow(GameObject root)
         {
             if (root.destroyed) return;
-            var tree = new List<GameObject>();
-            void Walk(GameObject g) { tree.Add(g); foreach (Transform c in g.transform) Walk(c.gameObject); }
-            Walk(root);
+            var tree = Tree(root).ToList();
             var wereActive = ActiveTree(root);
             root.active = false;
             Deactivate(wereActive);
+            invokes.RemoveAll(i => tree.Contains(i.owner.gameObject));
             foreach (var g in tree)
             {
                 foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
-                {
                     if (b.awoken) Call(b, "OnDestroy");
-                    StopCoroutines(c => c.owner == b);
-                    invokes.RemoveAll(i => i.owner == b);
-                }
                 foreach (var c in g.components) c.destroyed = true;
                 g.destroyed = true;
                 objects.Remove(g);
