@@ -31,6 +31,9 @@ public static class Host
             case "key": Input.Press(Enum.Parse<KeyCode>(words[1])); Engine.Step(FrameTime); return "";
             case "hit": return Hit(words[1], words[2]);
             case "show": return Show();
+            case "offline": CloudOnce.Internal.Utils.InternetConnectionUtils.Offline = true; return "";
+            case "online": CloudOnce.Internal.Utils.InternetConnectionUtils.Offline = false; return "";
+            case "video": UnityEngine.Advertisements.Advertisement.Outcome = Enum.Parse<UnityEngine.Advertisements.ShowResult>(words[1]); return "";
             default: return Tap(words[0], words.Skip(1).ToArray());
         }
     }
@@ -67,7 +70,7 @@ public static class Host
         return "";
     }
 
-    /// <summary>The screen: each active panel, then each active Text and Slider with its path.</summary>
+    /// <summary>The screen: each active panel, then each active Text and Slider with its path, then each active object spawned from a prefab with its position.</summary>
     public static string Show()
     {
         var sb = new StringBuilder();
@@ -81,6 +84,8 @@ public static class Host
             if (text != null) sb.AppendLine("  " + PathOf(go.transform) + ": " + text.text);
             if (slider != null) sb.AppendLine("  " + PathOf(go.transform) + ": " + slider.value + "/" + slider.maxValue);
         }
+        foreach (var go in Engine.Objects.Where(g => g.activeInHierarchy && g.name.EndsWith("(Clone)")))
+            sb.AppendLine("  " + go.name + " at " + go.transform.position);
         return sb.ToString();
     }
 

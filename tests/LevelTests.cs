@@ -66,7 +66,7 @@ public class LevelTests : Play
         InMenu();
         Game.current.nivel.level = 42;
         Run("Gestor.LoadSimple");
-        Assert.Contains("No tenemos datos", log.ToString());
+        Assert.Contains("No tenemos datos para nivel 42", log.ToString());
         Game.current.nivel.level = 97;
         Run("Gestor.LoadSimple", "wait 1");
         Assert.Contains("Prefab not found in level prefab dict: Nadie", log.ToString());

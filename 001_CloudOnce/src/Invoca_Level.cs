@@ -153,7 +153,7 @@ public class InvocaLevel : MonoBehaviour {
 		TextAsset mLevelData = (TextAsset)Resources.Load("Level"+milevel);
         if (mLevelData == null)
         {
-            Debug.LogError("No tenemos datos para nivel " + soyLv + "");
+            Debug.LogError("No tenemos datos para nivel " + milevel + "");
             return;
         }
         // Carriage returns are stripped first so both CRLF and LF files split into the same lines.
