@@ -74,7 +74,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void PauseHoldsTheScriptAndMoversAndDeathRecyclesThePool()
+    public void PauseHoldsTheScriptAndMoversAndTheBossFightAndDeathRecyclesThePool()
     {
         StartLevel1();
         Run("Level.Siguiente", "wait 0.5", "Gestor.Estadeando Pausa", "wait 0.1");
@@ -87,6 +87,12 @@ public class LevelTests : Play
         Run("Gestor.Estadeando Jugando", "wait 1");
         Assert.NotEqual(held, Find("Caza(Clone)").transform.position);
         Assert.Equal(3, Active("Enemy(Clone)"));
+
+        Run("hit Enemy(Clone) Bala", "hit Enemy(Clone) Bala", "hit Enemy(Clone) Bala", "Level.Siguiente", "wait 0.1");
+        Run("Gestor.Estadeando Pausa", "Gestor.Estadeando Jugando");
+        Run("hit Boss(Clone) Bala", "hit Boss(Clone) Bala", "hit Boss(Clone) Bala", "hit Boss(Clone) Bala", "hit Boss(Clone) Bala", "wait 0.1");
+        Assert.Equal(1, Active("SuperReward(Clone)"));
+        Assert.Null(Find("JefeSL"));
 
         Run("Gestor.Estadeando Muerto");
         Assert.Equal(0, Active("Caza(Clone)") + Active("Enemy(Clone)") + Active("Meteor(Clone)"));

@@ -412,6 +412,13 @@ public class InicioJuego : MonoBehaviour
 	}
    
 
+    // GetKeyDown is only true during the frame the key went down, so Escape is checked every frame.
+    void Update()
+	{
+        if(firstPlay!=0 && Input.GetKeyDown(KeyCode.Escape))
+			Application.Quit();
+	}
+
     void Comprobador()
 	{
        
@@ -424,13 +431,6 @@ public class InicioJuego : MonoBehaviour
         // Runs every two seconds once the slot menu is reachable, so the slot labels and slotusado
         // flags are refreshed from cloud variables on every tick, not only after a load completes.
         RellenaDatos();
-
-
-        // GetKeyDown is only true during the frame the key went down, and this method runs every
-        // two seconds rather than every frame, so Escape is caught only when a press lands on a
-        // tick frame.
-        if (Input.GetKeyDown(KeyCode.Escape))
-			Application.Quit();
 
 
         // While a new game is being created the connection check is skipped, so losing the

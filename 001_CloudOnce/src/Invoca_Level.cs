@@ -112,8 +112,12 @@ public class InvocaLevel : MonoBehaviour {
     }
     void Seguimos(){
 		// Stopping all coroutines cancels pending timers and wave routines, then a single
-		// ExecuteNextInstruction restarts the chain; an unpaused resume does not advance.
+		// ExecuteNextInstruction restarts the chain; an unpaused resume does not advance. A boss
+		// fight's life polling is started again.
 		StopAllCoroutines();
+		if (JefeSL.activeSelf){
+			StartCoroutine(VidaJefe());
+		}
 		pausado = false;
         if (fuepausado){
 	       	ExecuteNextInstruction();
@@ -262,7 +266,7 @@ public class InvocaLevel : MonoBehaviour {
 			
 			
 		}else{
-			Debug.LogError("Invalid instruction: " + arg);
+			Debug.LogError("Invalid instruction: " + cmd);
             return;
 		}
         

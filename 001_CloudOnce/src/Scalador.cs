@@ -16,7 +16,7 @@ public class Scalador : MonoBehaviour
     }
     void OnDisable()
     {
-        StopCoroutine(DoScaleThing());
+        StopAllCoroutines();
     }
     /// <summary>
     /// Grows to Zoom over duration, holds waittime, shrinks back, then repeats while enabled.

@@ -16,7 +16,7 @@ public class Xplo1 : MonoBehaviour
     }
     void OnDisable()
     {
-        StopCoroutine(DoScaleThing());
+        StopAllCoroutines();
     }
     public IEnumerator DoScaleThing()
     {
