@@ -16,7 +16,7 @@ public class AtaGo : MonoBehaviour {
 	/// carry over.
 	/// </summary>
 	void OnEnable () {
-		gameObject.layer = 11;
+		gameObject.layer = UnityConstants.Layers.Balas;
 		miBody.velocity = Vector2.zero;
 	}
 

@@ -41,7 +41,7 @@ public class BalaDamage : MonoBehaviour
 
 	void OnEnable()
 	{
-		gameObject.layer=11;
+		gameObject.layer=UnityConstants.Layers.Balas;
 	}
 
 }

@@ -20,7 +20,7 @@ public class DisGo : MonoBehaviour {
 		seguir = true;
 		GestorCosas.EnPausa += enPausa;
 		GestorCosas.Jugando += onSigue;
-		gameObject.layer = 9;
+		gameObject.layer = UnityConstants.Layers.Enemiges;
 		// Forces a fixed heading on reuse; movement then goes along the reversed forward axis.
 		transform.rotation = Quaternion.Euler (0f, 190f, 0f);
 		miBody.velocity = Vector2.zero;

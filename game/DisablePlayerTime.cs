@@ -5,12 +5,12 @@ using System.Collections.Generic;
 public class DisablePlayerTime :MonoBehaviour{
 	
 	/// <summary>
-	/// Places the object, sets layer 11, and deactivates it 3 seconds later.
+	/// Places the object, sets the Balas layer, and deactivates it 3 seconds later.
 	/// </summary>
 	public void miInit(Vector3 elVector){
 		transform.position = elVector;
 		print (transform.position+"·fijate "+elVector);
-		gameObject.layer=11;
+		gameObject.layer=UnityConstants.Layers.Balas;
 
 		StartCoroutine (Quitame());
 	}

@@ -13,7 +13,7 @@ public class DispMeteor : MonoBehaviour {
 	void OnEnable () {
 		GestorCosas.EnPausa += enPausa;
 		miBody.velocity = Vector3.zero;
-		gameObject.layer = 11;
+		gameObject.layer = UnityConstants.Layers.Balas;
 	}
 
 	public void Avanza(){

@@ -16,7 +16,7 @@ public class ToPlayer : MonoBehaviour
     	transform.localScale = Vector3.one;
     	transform.parent=null;
 		// Layer and parent are reset on enable because pooled objects may come back changed.
-		gameObject.layer= 11;
+		gameObject.layer= UnityConstants.Layers.Balas;
 		if (target == null){
 			target = GestorCosas.miBoss;
 		}		

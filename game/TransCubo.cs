@@ -12,7 +12,7 @@ public class TransCubo : MonoBehaviour{
 		// Subscriptions are made on every enable and removed on disable, keeping one handler per
 		// activation.
 		StartCoroutine(MoveToIni(end));
-		gameObject.layer= 11;
+		gameObject.layer= UnityConstants.Layers.Balas;
 		GestorCosas.EnPausa +=enPausa;
 		GestorCosas.Jugando +=enJuego;
 	}
