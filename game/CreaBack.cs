@@ -64,7 +64,7 @@ public class CreaBack : MonoBehaviour {
 		obescenes = new List<GameObject> ();
 
 		for (int i=0; i<cuantosEscen; i++) {
-			GameObject newtile = Instantiate (escenario[queEscena]) as GameObject;
+			GameObject newtile = Instantiate (escenario[queEscena]);
 			newtile.SetActive (false);
 			obescenes.Add (newtile);
 			Coloca (i);

@@ -157,7 +157,7 @@ public class InvocaLevel : MonoBehaviour {
 		TextAsset mLevelData = (TextAsset)Resources.Load("Level"+milevel);
         if (mLevelData == null)
         {
-            Debug.LogError("No tenemos datos para nivel " + milevel + "");
+            Debug.LogError("No tenemos datos para nivel " + milevel);
             return;
         }
         // Carriage returns are stripped first so both CRLF and LF files split into the same lines.
@@ -384,9 +384,7 @@ public class InvocaLevel : MonoBehaviour {
 	/// Format: "name start end life wait", with start and end as indexes into puntosMapa.
 	/// </summary>
 	void spamer(string secuencia){	        
-        string[] ints;
-        char[] delimiter = new char[]{' '};
-        ints = secuencia.Split(delimiter,5);
+        string[] ints = secuencia.Split(new[] { ' ' },5);
         enemyName= ints[0];
         // On an unknown prefab the script does not advance and stays stuck at this point.
         if (!mPrefabDict.ContainsKey(enemyName)) {
@@ -410,9 +408,7 @@ public class InvocaLevel : MonoBehaviour {
     /// Format: "name life start rotationY speed"; the meteor is rotated about Y before moving.
     /// </summary>
     void mismeteor(string secuencia){	        
-        string[] ints;
-        char[] delimiter = new char[]{' '};
-        ints = secuencia.Split(delimiter,5);
+        string[] ints = secuencia.Split(new[] { ' ' },5);
         enemyName= ints[0];
         if (!mPrefabDict.ContainsKey(enemyName)) {
             Debug.LogError("Prefab not found in level prefab dict: " + enemyName);
@@ -435,9 +431,7 @@ public class InvocaLevel : MonoBehaviour {
     /// once.
     /// </summary>
     void ElRutero(string secuencia){	        
-        string[] ints;
-        char[] delimiter = new char[]{' '};
-        ints = secuencia.Split(delimiter,5);
+        string[] ints = secuencia.Split(new[] { ' ' },5);
         enemyName= ints[0];
         miruta = ints[1];
         suvida = Convert.ToInt16(ints[2]);
@@ -456,8 +450,7 @@ public class InvocaLevel : MonoBehaviour {
     }
 
     public Wave CreateWave (int enemyCount, GameObject enemigoInvo, int Vida) {
-        Wave wave = new Wave(enemyCount, enemigoInvo,Vida);
-        return wave;
+        return new Wave(enemyCount, enemigoInvo,Vida);
     }
 
     /// <summary>
@@ -475,16 +468,14 @@ public class InvocaLevel : MonoBehaviour {
     }
 
     public Enemy CreateEnemy(Wave w, GameObject g) {
-        Enemy enemy = new Enemy(w, g,salida,miruta,mitime);
-        return enemy;
+        return new Enemy(w, g,salida,miruta,mitime);
     }
     public Enemy CreateEnemy(GameObject g,int vida) {
-        Enemy enemy = new Enemy(vida, g,salida,miruta,mitime);
-        return enemy;
+        return new Enemy(vida, g,salida,miruta,mitime);
     }
     //NOTE: MUST BE CALLED IN THE END OF THE WAVE 
     public void OnCompletedWave (Wave w) {
-        GameObject newMoney = PoolManager.Spawn(mireward,milastPos).gameObject;
+        PoolManager.Spawn(mireward,milastPos);
 //delete yhe wave with all the content		
        waves.Remove(w);		
     }

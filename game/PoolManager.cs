@@ -40,7 +40,7 @@ public class PoolManager : MonoBehaviour {
 		}
 		GameObject copia = pool.Find(g => g != null && !g.activeSelf);
 		if (copia == null){
-			copia = (GameObject)Instantiate(prefab);
+			copia = Instantiate(prefab);
 			pool.Add(copia);
 		}
 		copia.transform.position = pos;

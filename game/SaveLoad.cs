@@ -15,8 +15,7 @@ public static class SaveLoad
 	/// </summary>
 	public static void Load (int Datos)
 	{
-		int mipe = PlayerPrefs.GetInt ("Cloud");
-		if (mipe == 1) {
+		if (PlayerPrefs.GetInt ("Cloud") == 1) {
 			CloudOnce.Cloud.Storage.Load ();
 			CloudGameLoad (Datos);
 		}
@@ -30,169 +29,133 @@ public static class SaveLoad
 	public static void MiUpdate ()
 	{
 		//DINERO
-		string misttrDi = "dinero";
 		// Shared across slots, so saving from any slot overwrites the same money and score for all
 		// three.
 		int cuanto = Game.current.dinero.level;
 		CloudVariables.dinero = cuanto;
-		PlayerPrefs.SetInt (misttrDi, cuanto);
+		PlayerPrefs.SetInt ("dinero", cuanto);
 
-		string misttrSc = "miscore";
 		cuanto = Game.current.miscore.level;
 		CloudVariables.miscore = cuanto;
-		PlayerPrefs.SetInt (misttrSc, cuanto);
+		PlayerPrefs.SetInt ("miscore", cuanto);
 
 		// Slot 1 keys carry no suffix. Key strings must match those in CloudGameLoad and
 		// GlobalCloudGameLoad. A renamed key is not found locally, and the read falls back to the
 		// cloud value.
 		if (SlotUsado == 1) {
-			string misttr = "basicShoot";
 			cuanto = Game.current.basicShoot.level;
 			CloudVariables.basicShoot = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "doubleShoot";
+			PlayerPrefs.SetInt ("basicShoot", cuanto);
 			cuanto = Game.current.doubleShoot.level;
 			CloudVariables.doubleShoot = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "diagonalShoot";
+			PlayerPrefs.SetInt ("doubleShoot", cuanto);
 			cuanto = Game.current.diagonalShoot.level;
 			CloudVariables.diagonalShoot = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "quadShoot";
+			PlayerPrefs.SetInt ("diagonalShoot", cuanto);
 			cuanto = Game.current.quadShoot.level;
 			CloudVariables.quadShoot = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneMisil";
+			PlayerPrefs.SetInt ("quadShoot", cuanto);
 			cuanto = Game.current.droneMisil.level;
 			CloudVariables.droneMisil = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneShoot";
+			PlayerPrefs.SetInt ("droneMisil", cuanto);
 			cuanto = Game.current.droneShoot.level;
 			CloudVariables.droneShoot = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxMisil";
+			PlayerPrefs.SetInt ("droneShoot", cuanto);
 			cuanto = Game.current.gxMisil.level;
 			CloudVariables.gxMisil = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxSpecial";
+			PlayerPrefs.SetInt ("gxMisil", cuanto);
 			cuanto = Game.current.gxSpecial.level;
 			CloudVariables.gxSpecial = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "shieldN2";
+			PlayerPrefs.SetInt ("gxSpecial", cuanto);
 			cuanto = Game.current.shieldN2.level;
 			CloudVariables.shieldN2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "nivel";
+			PlayerPrefs.SetInt ("shieldN2", cuanto);
 			cuanto = Game.current.nivel.level;
 			CloudVariables.nivel = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "magnet";
+			PlayerPrefs.SetInt ("nivel", cuanto);
 			cuanto = Game.current.magnet.level;
 			CloudVariables.magnet = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
+			PlayerPrefs.SetInt ("magnet", cuanto);
 		}
 
 		// Same fields as slot 1, with "2" appended to both the PlayerPrefs key and the
 		// CloudVariables member.
 		if (SlotUsado == 2) {
-			string misttr = "basicShoot2";
 			cuanto = Game.current.basicShoot.level;
 			CloudVariables.basicShoot2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "doubleShoot2";
+			PlayerPrefs.SetInt ("basicShoot2", cuanto);
 			cuanto = Game.current.doubleShoot.level;
 			CloudVariables.doubleShoot2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "diagonalShoot2";
+			PlayerPrefs.SetInt ("doubleShoot2", cuanto);
 			cuanto = Game.current.diagonalShoot.level;
 			CloudVariables.diagonalShoot2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "quadShoot2";
+			PlayerPrefs.SetInt ("diagonalShoot2", cuanto);
 			cuanto = Game.current.quadShoot.level;
 			CloudVariables.quadShoot2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneMisil2";
+			PlayerPrefs.SetInt ("quadShoot2", cuanto);
 			cuanto = Game.current.droneMisil.level;
 			CloudVariables.droneMisil2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneShoot2";
+			PlayerPrefs.SetInt ("droneMisil2", cuanto);
 			cuanto = Game.current.droneShoot.level;
 			CloudVariables.droneShoot2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxMisil2";
+			PlayerPrefs.SetInt ("droneShoot2", cuanto);
 			cuanto = Game.current.gxMisil.level;
 			CloudVariables.gxMisil2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxSpecial2";
+			PlayerPrefs.SetInt ("gxMisil2", cuanto);
 			cuanto = Game.current.gxSpecial.level;
 			CloudVariables.gxSpecial2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
+			PlayerPrefs.SetInt ("gxSpecial2", cuanto);
 			// The slot digit is appended to "shieldN2", giving "shieldN22" here and "shieldN23" in
 			// slot 3.
-			misttr = "shieldN22";
 			cuanto = Game.current.shieldN2.level;
 			CloudVariables.shieldN22 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "nivel2";
+			PlayerPrefs.SetInt ("shieldN22", cuanto);
 			cuanto = Game.current.nivel.level;
 			CloudVariables.nivel2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "magnet2";
+			PlayerPrefs.SetInt ("nivel2", cuanto);
 			cuanto = Game.current.magnet.level;
 			CloudVariables.magnet2 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
+			PlayerPrefs.SetInt ("magnet2", cuanto);
 		}
 		// Same fields as slot 1, with "3" appended to both the key and the member.
 		if (SlotUsado == 3) {
-			string misttr = "basicShoot3";
 			cuanto = Game.current.basicShoot.level;
 			CloudVariables.basicShoot3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "doubleShoot3";
+			PlayerPrefs.SetInt ("basicShoot3", cuanto);
 			cuanto = Game.current.doubleShoot.level;
 			CloudVariables.doubleShoot3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "diagonalShoot3";
+			PlayerPrefs.SetInt ("doubleShoot3", cuanto);
 			cuanto = Game.current.diagonalShoot.level;
 			CloudVariables.diagonalShoot3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "quadShoot3";
+			PlayerPrefs.SetInt ("diagonalShoot3", cuanto);
 			cuanto = Game.current.quadShoot.level;
 			CloudVariables.quadShoot3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneMisil3";
+			PlayerPrefs.SetInt ("quadShoot3", cuanto);
 			cuanto = Game.current.droneMisil.level;
 			CloudVariables.droneMisil3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "droneShoot3";
+			PlayerPrefs.SetInt ("droneMisil3", cuanto);
 			cuanto = Game.current.droneShoot.level;
 			CloudVariables.droneShoot3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxMisil3";
+			PlayerPrefs.SetInt ("droneShoot3", cuanto);
 			cuanto = Game.current.gxMisil.level;
 			CloudVariables.gxMisil3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "gxSpecial3";
+			PlayerPrefs.SetInt ("gxMisil3", cuanto);
 			cuanto = Game.current.gxSpecial.level;
 			CloudVariables.gxSpecial3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "shieldN23";
+			PlayerPrefs.SetInt ("gxSpecial3", cuanto);
 			cuanto = Game.current.shieldN2.level;
 			CloudVariables.shieldN23 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "nivel3";
+			PlayerPrefs.SetInt ("shieldN23", cuanto);
 			cuanto = Game.current.nivel.level;
 			CloudVariables.nivel3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
-			misttr = "magnet3";
+			PlayerPrefs.SetInt ("nivel3", cuanto);
 			cuanto = Game.current.magnet.level;
 			CloudVariables.magnet3 = cuanto;
-			PlayerPrefs.SetInt (misttr, cuanto);
+			PlayerPrefs.SetInt ("magnet3", cuanto);
 		}
 		// The cloud push runs only after every local write, so it sends the values just stored. It
 		// is skipped unless "Cloud" is 1.
-		int mipe = PlayerPrefs.GetInt ("Cloud");
-		if (mipe == 1) {
+		if (PlayerPrefs.GetInt ("Cloud") == 1) {
 			CloudOnce.Cloud.Storage.Save ();
 		}
 

@@ -35,8 +35,7 @@ public class ToPlayer : MonoBehaviour
 		float miran= Random.Range(-2.85f,2.85f);
 		Vector3 randomDirection = new Vector3(transform.position.x+miran,5,transform.position.z+miran);
 		while (Vector3.Distance(transform.position, randomDirection) > 1.95f){
-			float speedToo = speedTo;	
-            float step = speedToo * 0.05f * Time.deltaTime;
+            float step = speedTo * 0.05f * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, randomDirection, step);
 			yield return null;
 		}
@@ -44,8 +43,7 @@ public class ToPlayer : MonoBehaviour
 	}
 	IEnumerator ToSuEnd(){
 		while (Vector3.Distance(transform.position, endTarget.position) > 0.01f){
-			float speedToo = speedTo;	
-            float step = speedToo *0.5f * Time.deltaTime;
+            float step = speedTo *0.5f * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, endTarget.position, step);
 			yield return null;
 		}
