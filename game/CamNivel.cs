@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class CamNivel : MonoBehaviour {
 
-	private Transform miTRans;
+	private Transform miTrans;
 	private Transform init;
 	public Transform level;
 
 	// Use this for initialization
 	void Start () {
-		miTRans = gameObject.GetComponent<Transform> ();
-		init = miTRans;
+		miTrans = gameObject.GetComponent<Transform> ();
+		init = miTrans;
 	}
 }

@@ -13,7 +13,7 @@ public class GestorCosas : MonoBehaviour {
 	/// <summary>
 	/// The player's ship.
 	/// </summary>
-	public static Transform miBoss;
+	public static Transform miNave;
 
 	public enum Estados { Loading, Pausa, Jugando, Muerto }
 	public static Estados estado;
@@ -69,7 +69,7 @@ public class GestorCosas : MonoBehaviour {
 			naves[i].SetActive(i == Game.current.nave.level);
 		}
 		GameObject nave = naves[Game.current.nave.level];
-		miBoss = nave.transform;
+		miNave = nave.transform;
 		PlayerPrefs.SetString("ClaseNaveWp", nave.GetComponent<ClaseNave>().miClase.ToString());
 		menuPrincipal.SetActive(true);
 	}

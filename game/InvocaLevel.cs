@@ -80,7 +80,7 @@ public class InvocaLevel : MonoBehaviour {
 		BotonNext.SetActive(false);
 	}
 	/// <summary>
-	/// Recycles every pooled object and empties all script state, so a later PommeTodo starts from
+	/// Recycles every pooled object and empties all script state, so a later CargaNivel starts from
 	/// instruction zero.
 	/// </summary>
 	void Limpiando(){
@@ -125,7 +125,7 @@ public class InvocaLevel : MonoBehaviour {
         fuepausado = false;
     }
 	public void Cargainfo(int soyLv){
-		PommeTodo(soyLv);
+		CargaNivel(soyLv);
 	}
 	void JefeMuerto(){                    
         PoolManager.Spawn(superWard, transform.position);
@@ -150,7 +150,7 @@ public class InvocaLevel : MonoBehaviour {
         Siguiente();
         print("Dime qu eno");
 	}
-	void PommeTodo(int milevel){
+	void CargaNivel(int milevel){
 		JefeSL.SetActive(false);
 		pausado = false;
 		// The script asset is "Level" plus the number, e.g. level 3 loads Resources/Level3.
@@ -275,11 +275,11 @@ public class InvocaLevel : MonoBehaviour {
 	public GameObject JefeSL;
 	public Slider BossLife;
 	int paso;
-	void SaleBoss(string cosa){
-		int losEnemies= Convert.ToInt16(cosa);
-		BossLife.maxValue=losEnemies;
-		BossLife.value=losEnemies;
-		lifeJefe=losEnemies;
+	void SaleBoss(string vida){
+		int vidaJefe= Convert.ToInt16(vida);
+		BossLife.maxValue=vidaJefe;
+		BossLife.value=vidaJefe;
+		lifeJefe=vidaJefe;
 		JefeSL.SetActive(true);
 		CajaMusical.Instance.TheBoss();
 		// The next instruction runs immediately, so the script keeps going while the boss fight is
@@ -384,17 +384,17 @@ public class InvocaLevel : MonoBehaviour {
 	/// Format: "name start end life wait", with start and end as indexes into puntosMapa.
 	/// </summary>
 	void spamer(string secuencia){	        
-        string[] ints = secuencia.Split(new[] { ' ' },5);
-        enemyName= ints[0];
+        string[] items = secuencia.Split(new[] { ' ' },5);
+        enemyName= items[0];
         // On an unknown prefab the script does not advance and stays stuck at this point.
         if (!mPrefabDict.ContainsKey(enemyName)) {
             Debug.LogError("Prefab not found in level prefab dict: " + enemyName);
             return;
         }
-        int pinicio = Convert.ToInt16(ints[1]);
-        int pefinal = Convert.ToInt16(ints[2]);
-        suvida = Convert.ToInt16(ints[3]);        
-        miespera =  Convert.ToInt32(ints[4]);
+        int pinicio = Convert.ToInt16(items[1]);
+        int pefinal = Convert.ToInt16(items[2]);
+        suvida = Convert.ToInt16(items[3]);        
+        miespera =  Convert.ToInt32(items[4]);
         
         tipoEnemi= mPrefabDict[enemyName];
         GameObject MiInvo = PoolManager.Spawn(tipoEnemi,puntosMapa[pinicio].position).gameObject;        
@@ -408,16 +408,16 @@ public class InvocaLevel : MonoBehaviour {
     /// Format: "name life start rotationY speed"; the meteor is rotated about Y before moving.
     /// </summary>
     void mismeteor(string secuencia){	        
-        string[] ints = secuencia.Split(new[] { ' ' },5);
-        enemyName= ints[0];
+        string[] items = secuencia.Split(new[] { ' ' },5);
+        enemyName= items[0];
         if (!mPrefabDict.ContainsKey(enemyName)) {
             Debug.LogError("Prefab not found in level prefab dict: " + enemyName);
             return;
         }
-        suvida = Convert.ToInt16(ints[1]);        
-        int pinicio = Convert.ToInt16(ints[2]);
-        int orota = Convert.ToInt16(ints[3]);
-        int speeds= Convert.ToInt16(ints[4]);
+        suvida = Convert.ToInt16(items[1]);        
+        int pinicio = Convert.ToInt16(items[2]);
+        int orota = Convert.ToInt16(items[3]);
+        int speeds= Convert.ToInt16(items[4]);
         tipoEnemi= mPrefabDict[enemyName];
         GameObject MiInvo = PoolManager.Spawn(tipoEnemi,puntosMapa[pinicio].position, Quaternion.Euler(0,orota,0)).gameObject;
         MiInvo.GetComponent<DispMeteor>().speed = speeds;        
@@ -431,12 +431,12 @@ public class InvocaLevel : MonoBehaviour {
     /// once.
     /// </summary>
     void ElRutero(string secuencia){	        
-        string[] ints = secuencia.Split(new[] { ' ' },5);
-        enemyName= ints[0];
-        miruta = ints[1];
-        suvida = Convert.ToInt16(ints[2]);
-        mitime = Convert.ToInt32(ints[3]);
-        cuantos = Convert.ToInt16(ints[4]);        
+        string[] items = secuencia.Split(new[] { ' ' },5);
+        enemyName= items[0];
+        miruta = items[1];
+        suvida = Convert.ToInt16(items[2]);
+        mitime = Convert.ToInt32(items[3]);
+        cuantos = Convert.ToInt16(items[4]);        
         iTweenPath mipath = mRutasDict[miruta].GetComponent<iTweenPath>();
         salida= mipath.nodes[0];
         tipoEnemi= mPrefabDict[enemyName];

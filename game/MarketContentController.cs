@@ -25,14 +25,14 @@ public class MarketContentController : MonoBehaviour {
 			instance = this;
 		}
 		DontDestroyOnLoad(this.gameObject);
-		LoadSkinData();
+		LoadPowerUpData();
 	}
 
 	/// <summary>
 	/// Expects an asset named MarketContentHolder under a Resources folder; if absent, powerUps
 	/// stays as set in the inspector and only a warning is logged.
 	/// </summary>
-	public void LoadSkinData()
+	public void LoadPowerUpData()
 	{
 		MarketContentHolder contentHolder = Resources.Load("MarketContentHolder") as MarketContentHolder;
 		

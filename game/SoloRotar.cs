@@ -5,8 +5,8 @@ public class SoloRotar : MonoBehaviour
 	public float y;
 	public float z;
  	void OnEnable(){
-		// Faces the boss once on enable; Update then spins it at x, y, z degrees per second.
-		transform.LookAt(GestorCosas.miBoss);
+		// Faces the player's ship once on enable; Update then spins it at x, y, z degrees per second.
+		transform.LookAt(GestorCosas.miNave);
 	}
 	void Update()
     {

@@ -18,7 +18,7 @@ public class ToPlayer : MonoBehaviour
 		// Layer and parent are reset on enable because pooled objects may come back changed.
 		gameObject.layer= UnityConstants.Layers.Balas;
 		if (target == null){
-			target = GestorCosas.miBoss;
+			target = GestorCosas.miNave;
 		}		
 		StopAllCoroutines();
 		StartCoroutine(MiStart());

@@ -11,12 +11,12 @@ public class TransCubo : MonoBehaviour{
 		}		
 		// Subscriptions are made on every enable and removed on disable, keeping one handler per
 		// activation.
-		StartCoroutine(MoveToIni(end));
+		StartCoroutine(MoveTo(end));
 		gameObject.layer= UnityConstants.Layers.Balas;
 		GestorCosas.EnPausa +=enPausa;
 		GestorCosas.Jugando +=enJuego;
 	}
-	IEnumerator MoveToIni(Transform destino){
+	IEnumerator MoveTo(Transform destino){
 		yield return new WaitForSeconds(0.5f);
 		while (Vector3.Distance(transform.position, destino.position) > 0.15f){
 			// Moves a fraction speed times deltaTime of the remaining gap each frame, so it eases
@@ -38,6 +38,6 @@ public class TransCubo : MonoBehaviour{
 	/// Resuming restarts from the 0.5 s delay.
 	/// </summary>
 	void enJuego(){
-		StartCoroutine(MoveToIni(end));
+		StartCoroutine(MoveTo(end));
 	}
 }

@@ -121,9 +121,9 @@ public class BehaviourTests : Play
         Game.current.magnet.level = 4;
         int diamonds = MasterCore.misDiam;
         var gem = Spawn("Gema", new Vector3(0, 0, 20));
-        float start = Vector3.Distance(gem.transform.position, GestorCosas.miBoss.position);
+        float start = Vector3.Distance(gem.transform.position, GestorCosas.miNave.position);
         Run("wait 1");
-        Assert.True(Vector3.Distance(gem.transform.position, GestorCosas.miBoss.position) < start);
+        Assert.True(Vector3.Distance(gem.transform.position, GestorCosas.miNave.position) < start);
         Run("hit NaveDefensiva Gema(Clone)");
         Assert.Equal(diamonds + 1, MasterCore.misDiam);
         Assert.Equal("GemaPopTxt", Get<Animation>("NaveDefensiva").lastPlayed);
@@ -172,7 +172,7 @@ public class BehaviourTests : Play
         InMenu();
         var boss = Spawn("Boss", new Vector3(0, 0, 30));
         Vector3 aim = boss.transform.Find("Torreta").forward;
-        Assert.True(Vector3.Distance(aim, (GestorCosas.miBoss.position - new Vector3(0, 0, 30)).normalized) < 0.01f);
+        Assert.True(Vector3.Distance(aim, (GestorCosas.miNave.position - new Vector3(0, 0, 30)).normalized) < 0.01f);
         Run("wait 0.5");
         Assert.NotEqual(aim, boss.transform.Find("Torreta").forward);
 
